@@ -10,21 +10,20 @@ namespace Fiery_Essential_Config_Editor_2
 {
     public partial class Config
     {
-        public static Dictionary<string, JObject> Profiles; public static string ActivePath;
         internal static void RestoreConfig()
         {
             // Restore only runs when the main settings ask for it and the backup folder in the
             // user's documents exists; otherwise local files stay untouched.
-            if (Main.Value<bool>("restoreBackup") && Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup"))
+            if (Main.Value<bool>("restoreBackup") && Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup"))
             {
                 // Local files are deleted first because File.Copy without overwrite throws when
                 // the target already exists.
-                File.Delete(@"config\mainConfig.json");
-                foreach (var profile in Directory.GetFiles(@"config\profiles")) File.Delete(profile);
-                File.Copy(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\" + @"mainConfig.json", @"config\mainConfig.json");
+                File.Delete(@"config/mainConfig.json");
+                foreach (var profile in Directory.GetFiles(@"config/profiles")) File.Delete(profile);
+                File.Copy(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/" + @"mainConfig.json", @"config/mainConfig.json");
                 // Each backup profile keeps its file name, taken as the text after the last
                 // directory separator.
-                foreach (var profile in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles")) File.Copy(profile, @"config\profiles\" + profile.Split(Path.DirectorySeparatorChar).Last());
+                foreach (var profile in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles")) File.Copy(profile, @"config/profiles/" + profile.Split(Path.DirectorySeparatorChar).Last());
             }
         }
         /// <summary>
@@ -35,35 +34,35 @@ namespace Fiery_Essential_Config_Editor_2
         {
             try
             {
-                using (StreamWriter streamWriter = new StreamWriter(@"config\mainConfig.json")) streamWriter.Write(JsonConvert.SerializeObject(Main));
+                using (StreamWriter streamWriter = new StreamWriter(@"config/mainConfig.json")) streamWriter.Write(JsonConvert.SerializeObject(Main));
                 foreach (string profile in Main["profiles"])
                 {
                     try
                     {
                         // Close releases the handle from CreateText so the StreamWriter below can
                         // open the same file.
-                        if (!File.Exists(@"config\profiles\" + profile + ".json")) 
-                            File.CreateText(@"config\profiles\" + profile + ".json").Close();
+                        if (!File.Exists(@"config/profiles/" + profile + ".json")) 
+                            File.CreateText(@"config/profiles/" + profile + ".json").Close();
                     } catch (Exception ex) { MessageBox.Show(ex.Message); }
-                    using (StreamWriter streamWriter = new StreamWriter(@"config\profiles\" + profile + ".json")) streamWriter.Write(JsonConvert.SerializeObject(Profiles[profile]));
+                    using (StreamWriter streamWriter = new StreamWriter(@"config/profiles/" + profile + ".json")) streamWriter.Write(JsonConvert.SerializeObject(Profiles[profile]));
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }
             try
             {
-                if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup")) Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup");
-                if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles")) Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles");
+                if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup")) Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup");
+                if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles")) Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles");
                 // The old backup copy is removed first because File.Copy here does not overwrite.
-                if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\" + @"mainConfig.json")) File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\" + @"mainConfig.json");
-                File.Copy(@"config\mainConfig.json", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\" + @"mainConfig.json");
+                if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/" + @"mainConfig.json")) File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/" + @"mainConfig.json");
+                File.Copy(@"config/mainConfig.json", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/" + @"mainConfig.json");
                 foreach (string profile in Main["profiles"])
                 {
                     // Each profile has its own try, so one failed copy does not stop the remaining
                     // profiles.
                     try
                     {
-                        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles\" + profile + ".json")) File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles\" + profile + ".json");
-                        File.Copy(@"config\profiles\" + profile + ".json", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Fiery Essential configuration backup\profiles\" + profile + ".json");
+                        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles/" + profile + ".json")) File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles/" + profile + ".json");
+                        File.Copy(@"config/profiles/" + profile + ".json", Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"/Fiery Essential configuration backup/profiles/" + profile + ".json");
                     }
                     catch (Exception ex) { MessageBox.Show(ex.Message); }
                 }

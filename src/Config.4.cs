@@ -11,13 +11,6 @@ namespace Fiery_Essential_Config_Editor_2
 {
     public partial class Config
     {
-        public static Dictionary<string,JObject> Profiles;
-        public static string ActiveProfile;
-        public static string ActiveVillage;
-        public static string ActiveBuilding;
-        public static string ActiveBuildingPart;
-        public static Form1 form;
-
         /// <summary>
         /// Writes the grid rows back into the profile data for whichever tree node is active, then
         /// saves. The branch is chosen by the last segment of the active path, so the order of the
@@ -40,7 +33,7 @@ namespace Fiery_Essential_Config_Editor_2
                         case "More Villager Names":
                             Main["villagerNames"] = Convert.ToBoolean(row.Cells[1].Value.ToString());
                             break;
-                        case "Resource Quest":
+                        case "Cheat Menu":
                             Main["addResourceQuest"] = Convert.ToBoolean(row.Cells[1].Value.ToString());
                             break;
                     }
@@ -109,8 +102,8 @@ namespace Fiery_Essential_Config_Editor_2
 
                 // The file is copied to the new name before the old one is deleted, so the profile
                 // exists on disk at every point in between.
-                File.Copy("config\\profiles\\" + ActiveProfile + ".json", "config\\profiles\\" + rows[0].Cells[0].Value.ToString() + ".json");
-                File.Delete("config\\profiles\\" + ActiveProfile + ".json");
+                File.Copy("config/profiles/" + ActiveProfile + ".json", "config/profiles/" + rows[0].Cells[0].Value.ToString() + ".json");
+                File.Delete("config/profiles/" + ActiveProfile + ".json");
 
                 TreeView treeView = (TreeView)form.Controls.Find("treeView1", true).First();
 

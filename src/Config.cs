@@ -13,7 +13,7 @@ namespace Fiery_Essential_Config_Editor_2
     /// Static holder for the loaded settings and the current tree selection; Load must run before
     /// any member is read.
     /// </summary>
-    public class Config
+    public partial class Config
     {
         public static JObject Main;
         public static string[] ActivePathArray;
@@ -95,16 +95,22 @@ namespace Fiery_Essential_Config_Editor_2
             Profiles = new Dictionary<string, JObject>();
             try
             {
-                if (!Directory.Exists("config\\profiles")) Directory.CreateDirectory("config\\profiles");
+                // The shipped default profiles are embedded in the program as vanilla.json and
+                // creative.json.
+                using (StreamReader vanillaReader = new StreamReader(typeof(Config).Assembly.GetManifestResourceStream("vanilla.json")))
+                    DefaultVanillaProfile = JsonConvert.DeserializeObject<JObject>(vanillaReader.ReadToEnd());
+                using (StreamReader creativeReader = new StreamReader(typeof(Config).Assembly.GetManifestResourceStream("creative.json")))
+                    DefaultCreativeProfile = JsonConvert.DeserializeObject<JObject>(creativeReader.ReadToEnd());
+                if (!Directory.Exists("config/profiles")) Directory.CreateDirectory("config/profiles");
                 string json;
-                if (!File.Exists("config\\mainConfig.json"))
+                if (!File.Exists("config/mainConfig.json"))
                 {
                     try
                     {
                         // The empty file is created and closed first so the writer below opens an
                         // existing file.
-                        File.CreateText("config\\mainConfig.json").Close();
-                        using (StreamWriter mainConfigWriter = new StreamWriter("config\\mainConfig.json"))
+                        File.CreateText("config/mainConfig.json").Close();
+                        using (StreamWriter mainConfigWriter = new StreamWriter("config/mainConfig.json"))
                         {
                             mainConfigWriter.Write("{\"villagerNames\":true,\"profiles\":[\"vanilla\",\"creative\"],\"version\":\"0.6\",\"activeProfile\":\"vanilla\",\"welcomeEvent\":true,\"addResourceQuest\":true,\"restoreBackup\":true}");
                         }
@@ -114,21 +120,20 @@ namespace Fiery_Essential_Config_Editor_2
                         MessageBox.Show(ex.Message);
                     }
                 }
-                using (StreamReader mainConfigReader = new StreamReader("config\\mainConfig.json"))
+                using (StreamReader mainConfigReader = new StreamReader("config/mainConfig.json"))
                 {
                     json = mainConfigReader.ReadToEnd();
                 }
                 Main = JsonConvert.DeserializeObject<JObject>(json);
 
-                if (!File.Exists("config\\profiles\\creative.json"))
+                if (!File.Exists("config/profiles/creative.json"))
                 {
                     try
                     {
-                        File.CreateText("config\\profiles\\creative.json").Close();
-                        using (StreamWriter creativeWriter = new StreamWriter("config\\profiles\\creative.json"))
+                        File.CreateText("config/profiles/creative.json").Close();
+                        using (StreamWriter creativeWriter = new StreamWriter("config/profiles/creative.json"))
                         {
-                            // Writes the creative defaults, which serialize as null if
-                            // DefaultCreativeProfile was never set.
+                            // Writes the shipped creative defaults.
                             creativeWriter.Write(JsonConvert.SerializeObject(DefaultCreativeProfile));
                             // Appends "creative" to the profile list only when absent, so the loop
                             // below loads it and no duplicate entry appears.
@@ -153,12 +158,12 @@ namespace Fiery_Essential_Config_Editor_2
                 // other than "vanilla".
                 foreach (string profileName in Main["profiles"].Children())
                 {
-                    if (!File.Exists("config\\profiles\\" + profileName + ".json"))
+                    if (!File.Exists("config/profiles/" + profileName + ".json"))
                     {
                         try
                         {
-                            File.CreateText("config\\profiles\\" + profileName + ".json").Close();
-                            using (StreamWriter profileWriter = new StreamWriter("config\\profiles\\" + profileName + ".json"))
+                            File.CreateText("config/profiles/" + profileName + ".json").Close();
+                            using (StreamWriter profileWriter = new StreamWriter("config/profiles/" + profileName + ".json"))
                             {
                                 profileWriter.Write(JsonConvert.SerializeObject(DefaultVanillaProfile));
                             }
@@ -168,7 +173,7 @@ namespace Fiery_Essential_Config_Editor_2
                             MessageBox.Show(ex.Message);
                         }
                     }
-                    using (StreamReader profileReader = new StreamReader("config\\profiles\\" + profileName + ".json"))
+                    using (StreamReader profileReader = new StreamReader("config/profiles/" + profileName + ".json"))
                     {
                         json = profileReader.ReadToEnd();
                     }
@@ -193,8 +198,7 @@ namespace Fiery_Essential_Config_Editor_2
         {
             if (Main["version"].Value<string>() == "0.4")
             {
-                // JObject.Add throws if "restoreBackup" already exists.
-                Main.Add("restoreBackup", false);
+                Main["restoreBackup"] = false;
                 Main["version"] = "0.5";
             }
             if (Main["version"].Value<string>() == "0.5")

@@ -167,8 +167,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                         }
                         else {
                             dataGridView1.Rows.Add(pair.Key, null, true);
-                            // GetLastRow with None returns the index of the row just added.
-                            dataGridView1[1, dataGridView1.Rows.GetLastRow(DataGridViewElementStates.None)].ReadOnly = true;
+                            // The grid has no new-row placeholder here, so the row just added is the last one.
+                            dataGridView1[1, dataGridView1.Rows.Count - 1].ReadOnly = true;
                         }
                     }
                 }
@@ -513,11 +513,9 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].Name = "column2";
                 dataGridView1.Columns[1].HeaderText = "Amount";
 
-                // Splendor values are read as whole numbers even though the column shows two
-                // decimals.
-                dataGridView1.Rows.Add("Kingdom", Config.Get<long>("kingdom"));
-                dataGridView1.Rows.Add("Clergy", Config.Get<long>("clergy"));
-                dataGridView1.Rows.Add("Labour", Config.Get<long>("labour"));
+                dataGridView1.Rows.Add("Kingdom", Config.Get<decimal>("kingdom"));
+                dataGridView1.Rows.Add("Clergy", Config.Get<decimal>("clergy"));
+                dataGridView1.Rows.Add("Labour", Config.Get<decimal>("labour"));
             }
 
             //Checks if we are a "buildingFunction" node
@@ -911,6 +909,7 @@ namespace Fiery_Essential_Config_Editor_2 {
 
         private void SaveExitToolStripMenuItem_Click(object sender, EventArgs e) {
             Config.Save();
+            Close();
         }
 
         private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
@@ -1045,10 +1044,10 @@ namespace Fiery_Essential_Config_Editor_2 {
                     //Adds new profile to the main file
                     ((JArray)Config.Main["profiles"]).Add((string)("profile " + (Config.Profiles.Count + 1)));
                     //Creates an empty file
-                    File.CreateText("config\\profiles\\profile " + (Config.Profiles.Count + 1) + ".json").Close();
+                    File.CreateText("config/profiles/profile " + (Config.Profiles.Count + 1) + ".json").Close();
                     //Copies the default vanilla profile into the new file
                     try {
-                        using (StreamWriter sw = new StreamWriter("config\\profiles\\profile " + (Config.Profiles.Count + 1) + ".json"))
+                        using (StreamWriter sw = new StreamWriter("config/profiles/profile " + (Config.Profiles.Count + 1) + ".json"))
                         {
                             sw.Write(JsonConvert.SerializeObject(Config.Profiles["vanilla"]));
                         }
@@ -1058,7 +1057,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                     }
 
                     //Copies the default vanilla profile into the profiles dictionary
-                    Config.Profiles.Add("profile " + (Config.Profiles.Count + 1), Config.DefaultVanillaProfile);
+                    Config.Profiles.Add("profile " + (Config.Profiles.Count + 1), (JObject)Config.DefaultVanillaProfile.DeepClone());
 
                     //Updates the whole treeView
                     TreePopulator();
@@ -1100,7 +1099,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                             Config.Main["profiles"] = JsonConvert.DeserializeObject<JArray>(newProfilesList);
 
                             //Copies the imported file into the local file system and updates the program's tree state
-                            File.Copy(file.FileName, "config\\profiles\\" + profileName + ".json");
+                            File.Copy(file.FileName, "config/profiles/" + profileName + ".json");
                             TreePopulator();
                             treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes[profileName];
                             Config.Save();
@@ -1114,9 +1113,9 @@ namespace Fiery_Essential_Config_Editor_2 {
                         //Catches anything else bad that could happen
                         catch (Exception error) {
                             string errorMessage = "";
-                            // This matches the exact text of the duplicate-key exception from the
-                            // Dictionary, so the user gets a readable message.
-                            if (error.Message == "An item with the same key has already been added.") {
+                            // This matches the text that the Dictionary's duplicate-key exception starts
+                            // with, so the user gets a readable message.
+                            if (error.Message.StartsWith("An item with the same key has already been added.")) {
                                 errorMessage = "A profile with the same name already exist.\n\nTry renaming the file you are importing";
                             }
                             else {
@@ -1136,7 +1135,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                         if (MessageBox.Show("Are you sure you want to delete this profile?", "Confirm Delete!!", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                             //Delete the profile by removing it from the dictionary and removing it from the available profiles list in Main.json
                             Config.Profiles.Remove(Config.ActiveProfile);
-                            File.Delete("config\\profiles\\" + Config.ActiveProfile + ".json");
+                            File.Delete("config/profiles/" + Config.ActiveProfile + ".json");
                             string newProfilesList = "[";
                             foreach (string profile in Config.Main["profiles"]) {
                                 if (profile != Config.ActiveProfile) {
@@ -1172,7 +1171,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                         try {
                             // File.Copy does not overwrite an existing file of the same name, so
                             // that case ends up in the catch message.
-                            File.Copy("config\\profiles\\" + Config.ActiveProfile + ".json", folderBrowserDialog1.SelectedPath + "\\" + Config.ActiveProfile + ".json");
+                            File.Copy("config/profiles/" + Config.ActiveProfile + ".json", folderBrowserDialog1.SelectedPath + "/" + Config.ActiveProfile + ".json");
                             MessageBox.Show("Export succesfull");
                         }
                         catch (Exception error) {

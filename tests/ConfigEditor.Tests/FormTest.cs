@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Fiery_Essential_Config_Editor_2;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ConfigEditor.Tests
+{
+    /// <summary>
+    /// Each test runs in its own working folder with no backup in the home folder, and drives the
+    /// real Form1 through its tree, grid and menus.
+    /// </summary>
+    public abstract class FormTest : IDisposable
+    {
+        static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        protected readonly string Work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        protected Form1 Editor;
+        protected TreeView Tree;
+        protected DataGridView Grid;
+
+        protected FormTest()
+        {
+            foreach (string folder in Directory.GetDirectories(Home).Where(f => !Path.GetFileName(f).StartsWith(".")))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(Work);
+            Directory.SetCurrentDirectory(Work);
+        }
+
+        /// <summary>Copies Data/NAME into the working folder.</summary>
+        protected void Seed(string name)
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Work, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+        }
+
+        /// <summary>Starts the program the way Program does: a new Form1, shown.</summary>
+        protected void Start()
+        {
+            Editor = new Form1();
+            Editor.Show();
+            Tree = Field<TreeView>("treeView1");
+            Grid = Field<DataGridView>("dataGridView1");
+        }
+
+        protected T Field<T>(string name) =>
+            (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Editor);
+
+        /// <summary>Selects the tree node found by its keys from the root.</summary>
+        protected void Open(params string[] keys)
+        {
+            TreeNodeCollection nodes = Tree.Nodes;
+            TreeNode node = null;
+            foreach (string key in keys)
+            {
+                node = nodes[key];
+                nodes = node.Nodes;
+            }
+            Tree.SelectedNode = node;
+        }
+
+        /// <summary>Clicks a button cell through the grid's own CellContentClick.</summary>
+        protected void Click(int column, int row) =>
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+
+        /// <summary>Answers the next dialog: a timer started before the click finds it and acts on it.</summary>
+        protected void Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Editor && f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        protected static JObject Read(string path) => JObject.Parse(File.ReadAllText(path));
+        protected static JObject MainFile => Read("config/mainConfig.json");
+        protected static JObject ProfileFile(string name) => Read("config/profiles/" + name + ".json");
+
+        /// <summary>The backup folder that Config.Save made under the home folder.</summary>
+        protected static string Backup => Directory.GetDirectories(Home).Single(f => !Path.GetFileName(f).StartsWith("."));
+
+        public void Dispose()
+        {
+            Editor?.Dispose();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+        }
+    }
+}
