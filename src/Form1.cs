@@ -1089,6 +1089,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                             // the profiles folder are touched. The catch below turns that
                             // exception into a rename hint.
                             Config.Profiles.Add(profileName, newprofile);
+                            // An older file is upgraded before the tree is built from it.
+                            Config.UpdateProfileVersion();
 
                             //Updates the Main.json profiles array to account for the new profile
                             string newProfilesList = "[";
@@ -1123,7 +1125,6 @@ namespace Fiery_Essential_Config_Editor_2 {
                             }
                             MessageBox.Show(errorMessage);
                         }
-                        Config.UpdateProfileVersion();
                     }
                 }
 

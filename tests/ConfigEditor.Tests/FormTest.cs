@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +22,7 @@ namespace ConfigEditor.Tests
         protected Form1 Editor;
         protected TreeView Tree;
         protected DataGridView Grid;
+        protected readonly List<string> Messages = new List<string>();
 
         protected FormTest()
         {
@@ -72,19 +74,34 @@ namespace ConfigEditor.Tests
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(column, row) });
 
-        /// <summary>Answers the next dialog: a timer started before the click finds it and acts on it.</summary>
-        protected void Answer(Action<Form> answer)
+        /// <summary>
+        /// Answers the next dialog of this form type (Mono's DialogForm or MessageBoxForm): a timer
+        /// started before the click finds it among the open forms and acts on it.
+        /// </summary>
+        protected void Answer(string formType, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Editor && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == formType && f.Visible);
                 if (dialog == null) return;
                 timer.Stop();
                 answer(dialog);
             };
             timer.Start();
         }
+
+        /// <summary>Presses the dialog's button with this text.</summary>
+        protected static void Press(Form dialog, string text) =>
+            dialog.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+
+        /// <summary>Answers the next message box by pressing its button; its text goes into Messages.</summary>
+        protected void Reply(string button) =>
+            Answer("MessageBoxForm", dialog =>
+            {
+                Messages.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                Press(dialog, button);
+            });
 
         protected static JObject Read(string path) => JObject.Parse(File.ReadAllText(path));
         protected static JObject MainFile => Read("config/mainConfig.json");

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ConfigEditor.Tests
+{
+    public class MainTests : FormTest
+    {
+        [Fact]
+        public void MainSettingsAreSavedToTheMainFile()
+        {
+            Start();
+            Open("main");
+            Grid[1, 0].Value = "creative";
+            Grid[1, 1].Value = "False";
+            Grid[1, 2].Value = "False";
+            Grid[1, 3].Value = "False";
+
+            JObject main = MainFile;
+            Assert.Equal("creative", (string)main["activeProfile"]);
+            Assert.False((bool)main["welcomeEvent"]);
+            Assert.False((bool)main["villagerNames"]);
+            Assert.False((bool)main["addResourceQuest"]);
+            Assert.Equal(File.ReadAllText("config/mainConfig.json"), File.ReadAllText(Path.Combine(Backup, "mainConfig.json")));
+        }
+
+        [Fact]
+        public void ExitSavesThenClosesTheWindow()
+        {
+            Start();
+            File.Delete("config/profiles/creative.json");
+            Field<ToolStripMenuItem>("saveExitToolStripMenuItem").PerformClick();
+
+            Assert.True(File.Exists("config/profiles/creative.json"));
+            Assert.False(Editor.Visible);
+        }
+    }
+}
