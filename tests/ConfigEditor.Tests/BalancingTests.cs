@@ -50,12 +50,12 @@ namespace ConfigEditor.Tests
             JToken Migration() => Balancing["migration"];
 
             Grid[1, 0].Value = 3m;
-            Assert.Equal(new JArray(3, 4), Migration()["immigrationWave"]);
+            AssertJson("[3,4]", Migration()["immigrationWave"]);
             Grid[2, 1].Value = true;
             Assert.Empty(Migration()["immigrationWave"]);
             Assert.True((bool)Grid[2, 0].Value);
             Grid[2, 0].Value = false;
-            Assert.Equal(new JArray(0, 0), Migration()["immigrationWave"]);
+            AssertJson("[0,0]", Migration()["immigrationWave"]);
 
             Assert.Equal("default", (string)Migration()["minHappiness"]);
             Grid[2, 2].Value = false;
@@ -83,9 +83,9 @@ namespace ConfigEditor.Tests
             int row = Grid.Rows.Add();
             Grid[0, row].Value = "WOOD";
             Grid[1, row].Value = 3m;
-            Assert.Equal(JArray.Parse("[{'Resource':'GOLD','Quantity':7},{'Resource':'WOOD','Quantity':3}]"), Balancing["territoryTaxes"][1]);
+            AssertJson("[{'Resource':'GOLD','Quantity':7},{'Resource':'WOOD','Quantity':3}]", Balancing["territoryTaxes"][1]);
             DeleteRows(0);
-            Assert.Equal(JArray.Parse("[{'Resource':'WOOD','Quantity':3}]"), Balancing["territoryTaxes"][1]);
+            AssertJson("[{'Resource':'WOOD','Quantity':3}]", Balancing["territoryTaxes"][1]);
 
             Open("profiles", "vanilla", "balancing", "territoryTaxes");
             Click(1, 0);
@@ -101,7 +101,7 @@ namespace ConfigEditor.Tests
             Grid[0, 0].Value = "STONE";
             int row = Grid.Rows.Add();
             Grid[0, row].Value = "TOOL";
-            Assert.Equal(JArray.Parse("[{'Resource':'STONE','Quantity':0}]"), Balancing["territoryPrice"]);
+            AssertJson("[{'Resource':'STONE','Quantity':0}]", Balancing["territoryPrice"]);
 
             Open("profiles", "vanilla", "balancing", "startingTileRequirement");
             row = Grid.Rows.Add();
@@ -109,7 +109,7 @@ namespace ConfigEditor.Tests
             Grid[1, row].Value = 4m;
             row = Grid.Rows.Add();
             Grid[1, row].Value = 9m;
-            Assert.Equal(JArray.Parse("[{'Resource':'WOOD','Quantity':4}]"), Balancing["startingTileRequirement"]);
+            AssertJson("[{'Resource':'WOOD','Quantity':4}]", Balancing["startingTileRequirement"]);
             DeleteRows(0);
             Assert.Empty(Balancing["startingTileRequirement"]);
         }

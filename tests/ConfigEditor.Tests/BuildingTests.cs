@@ -25,7 +25,7 @@ namespace ConfigEditor.Tests
             Grid[0, 0].Value = "True";
             Grid[1, 0].Value = "CITIZEN";
             Grid[2, 0].Value = 5m;
-            Assert.Equal(JObject.Parse("{'Status':'CITIZEN','Quantity':5}"), Building(Cooperage)["requirement"]);
+            AssertJson("{'Status':'CITIZEN','Quantity':5}", Building(Cooperage)["requirement"]);
             Assert.True((bool)Building(Cooperage)["manualUnlock"]);
 
             Open("profiles", "vanilla", "buildings", "BUILDING_HOUSE_LVL1_UNEXPOSED");
@@ -43,14 +43,15 @@ namespace ConfigEditor.Tests
             Grid[0, 0].Value = "WOOD";
             OpenPart("buildingCost");
             Grid[1, 0].Value = 31m;
-            Assert.Equal(JArray.Parse("[{'Resource':'GOLD','Quantity':350}]"), CooperagePart["upfront"]);
-            Assert.Equal(JArray.Parse("[{'Resource':'WOOD','Quantity':10}]"), CooperagePart["maintenance"]);
-            Assert.Equal(JArray.Parse("[{'Resource':'PLANK','Quantity':31},{'Resource':'POLISHED_STONE','Quantity':10},{'Resource':'TOOL','Quantity':10}]"), CooperagePart["buildingCost"]);
+            AssertJson("[{'Resource':'GOLD','Quantity':350}]", CooperagePart["upfront"]);
+            AssertJson("[{'Resource':'WOOD','Quantity':10}]", CooperagePart["maintenance"]);
+            AssertJson("[{'Resource':'PLANK','Quantity':31},{'Resource':'POLISHED_STONE','Quantity':10},{'Resource':'TOOL','Quantity':10}]", CooperagePart["buildingCost"]);
 
             OpenPart("splendor");
             Grid[1, 0].Value = 2.5m;
             Grid[1, 2].Value = 0.75m;
-            Assert.Equal(JObject.Parse("{'kingdom':2.5,'clergy':0.0,'labour':0.75}"), CooperagePart["splendor"]);
+            AssertJson("{'kingdom':2.5,'clergy':0.0,'labour':0.75}", CooperagePart["splendor"]);
+            OpenPart("upfront");
             OpenPart("splendor");
             Assert.Equal("2.50", Grid[1, 0].FormattedValue);
         }
@@ -70,10 +71,10 @@ namespace ConfigEditor.Tests
             Menu("allToolStripMenuItem1");
             Assert.All(CooperagePart["buildingFunction"]["functionList"].Values(), v => Assert.False((bool)v));
             Menu("vanillaFunctionsToolStripMenuItem");
-            Assert.Equal(JObject.Parse("{'BUILDING_FUNCTION_COOPERAGE':true,'FE_BUILDING_FUNCTION_INFINITE_GOLD':false}"), CooperagePart["buildingFunction"]["functionList"]);
+            AssertJson("{'BUILDING_FUNCTION_COOPERAGE':true,'FE_BUILDING_FUNCTION_INFINITE_GOLD':false}", CooperagePart["buildingFunction"]["functionList"]);
             Menu("infiniteFunctionToolStripMenuItem");
             Grid[1, 0].Value = false;
-            Assert.Equal(JObject.Parse("{'BUILDING_FUNCTION_COOPERAGE':false,'FE_BUILDING_FUNCTION_INFINITE_GOLD':true}"), CooperagePart["buildingFunction"]["functionList"]);
+            AssertJson("{'BUILDING_FUNCTION_COOPERAGE':false,'FE_BUILDING_FUNCTION_INFINITE_GOLD':true}", CooperagePart["buildingFunction"]["functionList"]);
         }
 
         [Fact]

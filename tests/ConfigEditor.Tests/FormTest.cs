@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using Xunit;
 using Fiery_Essential_Config_Editor_2;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -102,6 +103,10 @@ namespace ConfigEditor.Tests
                 Messages.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
                 Press(dialog, button);
             });
+
+        /// <summary>Compares by value: Assert.Equal compares JTokens only as nested collections.</summary>
+        protected static void AssertJson(string expected, JToken actual) =>
+            Assert.True(JToken.DeepEquals(JToken.Parse(expected), actual), "Expected " + expected + ", got " + actual);
 
         protected static JObject Read(string path) => JObject.Parse(File.ReadAllText(path));
         protected static JObject MainFile => Read("config/mainConfig.json");

@@ -34,7 +34,7 @@ namespace ConfigEditor.Tests
             AddProfile();
             AddProfile();
 
-            Assert.Equal(new JArray("vanilla", "creative", "profile 3", "profile 4"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative','profile 3','profile 4']", MainFile["profiles"]);
             Assert.Contains("profile 4", ProfileNodes);
             Assert.False((bool)ProfileFile("profile 3")["buildings"]["BUILDING_HOUSE_LVL1_UNEXPOSED"]["freeHouses"]);
 
@@ -72,14 +72,14 @@ namespace ConfigEditor.Tests
             Open("profiles", "profile 3");
             Grid[0, 0].Value = "mine";
 
-            Assert.Equal(new JArray("vanilla", "creative", "mine"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative','mine']", MainFile["profiles"]);
             Assert.True(File.Exists("config/profiles/mine.json"));
             Assert.False(File.Exists("config/profiles/profile 3.json"));
             Assert.Equal("mine", Tree.Nodes["profiles"].Nodes["mine"].Text);
 
             Open("profiles", "vanilla");
             Grid[0, 0].Value = "plain";
-            Assert.Equal(new JArray("vanilla", "creative", "mine"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative','mine']", MainFile["profiles"]);
             Assert.False(File.Exists("config/profiles/plain.json"));
         }
 
@@ -92,7 +92,7 @@ namespace ConfigEditor.Tests
             Reply("Yes");
             Click(1, 0);
 
-            Assert.Equal(new JArray("vanilla", "creative"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative']", MainFile["profiles"]);
             Assert.False(File.Exists("config/profiles/profile 3.json"));
             Assert.DoesNotContain("profile 3", ProfileNodes);
 
@@ -100,7 +100,7 @@ namespace ConfigEditor.Tests
             Reply("OK");
             Click(1, 0);
             Assert.Equal("Can not delete the currently active profile!", Messages.Last());
-            Assert.Equal(new JArray("vanilla", "creative"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative']", MainFile["profiles"]);
             Assert.True(File.Exists("config/profiles/vanilla.json"));
         }
 

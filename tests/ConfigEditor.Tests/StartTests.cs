@@ -28,7 +28,7 @@ namespace ConfigEditor.Tests
         {
             Start();
 
-            Assert.Equal(new JArray("vanilla", "creative"), MainFile["profiles"]);
+            AssertJson("['vanilla','creative']", MainFile["profiles"]);
             Assert.False((bool)ProfileFile("vanilla")["buildings"]["BUILDING_HOUSE_LVL1_UNEXPOSED"]["freeHouses"]);
             Assert.True((bool)ProfileFile("creative")["buildings"]["BUILDING_HOUSE_LVL1_UNEXPOSED"]["freeHouses"]);
             foreach (string file in Files)

@@ -17,7 +17,7 @@ namespace ConfigEditor.Tests
             Grid[2, row].Value = "WOOD";
             Grid[3, row].Value = 4m;
 
-            Assert.Equal(JObject.Parse("{'displayInToolbar':false,'buyPrice':{'Resource':'WOOD','Quantity':4}}"), ProfileFile("vanilla")["resources"]["WOOL"]);
+            AssertJson("{'displayInToolbar':false,'buyPrice':{'Resource':'WOOD','Quantity':4}}", ProfileFile("vanilla")["resources"]["WOOL"]);
         }
 
         [Fact]
@@ -45,9 +45,9 @@ namespace ConfigEditor.Tests
             Open("profiles", "creative", "tradingVillages", "north", "unlockCost");
             Grid[1, 0].Value = 25m;
             JToken north = ProfileFile("creative")["tradingVillages"]["north"];
-            Assert.Equal(JObject.Parse("{'ResourceMaxAmount':{'Resource':'BERRIES','Quantity':60},'UnitPrice':{'Resource':'GOLD','Quantity':2}}"), north["isBuying"].Single());
+            AssertJson("{'ResourceMaxAmount':{'Resource':'BERRIES','Quantity':60},'UnitPrice':{'Resource':'GOLD','Quantity':2}}", north["isBuying"].Single());
             Assert.Equal("PLANK", (string)north["isSelling"][0]["UnitPrice"]["Resource"]);
-            Assert.Equal(JArray.Parse("[{'Resource':'PLANK','Quantity':25}]"), north["unlockCost"]);
+            AssertJson("[{'Resource':'PLANK','Quantity':25}]", north["unlockCost"]);
 
             Open("profiles", "creative", "tradingVillages", "north");
             Reply("Yes");
