@@ -48,6 +48,9 @@ namespace Fiery_Essential_Config_Editor_2 {
             // added in between must reattach them too.
             dataGridView1.CellValueChanged -= DataGridView1_CellValueChanged;
             dataGridView1.CurrentCellDirtyStateChanged -= DataGridView1_CurrentCellDirtyStateChanged;
+            // Under Mono, clearing the columns while a pressed button cell is current throws, so the
+            // current cell is let go first.
+            dataGridView1.CurrentCell = null;
 
             List<string> resources = new List<string>();
             int rowIndex = 0;
@@ -1035,6 +1038,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                         ((JObject)Config.Profiles[Config.ActiveProfile]["tradingVillages"]).Property(Config.ActiveVillage).Remove();
                         //Removes the village tree node from the TreeView
                         treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.RemoveAt(treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.IndexOfKey(Config.ActiveVillage));
+                        // Mono selects no other node, so the parent is selected and the grid no longer shows the removed village.
+                        treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"];
                     }
                 }
 

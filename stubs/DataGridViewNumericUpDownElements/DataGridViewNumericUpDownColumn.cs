@@ -5,6 +5,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace DataGridViewNumericUpDownElements
@@ -39,6 +40,11 @@ namespace DataGridViewNumericUpDownElements
             return decimal.Parse((string)formattedValue);
         }
 
+        // A digit or minus sign typed on the cell starts editing it.
+        public override bool KeyEntersEditMode(KeyEventArgs e) =>
+            (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9 || e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9
+                || e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract) && !e.Alt && !e.Control;
+
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
@@ -49,6 +55,15 @@ namespace DataGridViewNumericUpDownElements
             editor.DecimalPlaces = Column.DecimalPlaces;
             object value = GetValue(rowIndex);
             editor.Value = Math.Min(Column.Maximum, Math.Max(Column.Minimum, value == null ? 0 : Convert.ToDecimal(value)));
+        }
+
+        // Mono's grid keeps an editing control of a type it does not know after the edit, and would
+        // read the next cell's edit from it; it is let go the way Mono's own cells do. .NET's base
+        // method does that itself.
+        public override void DetachEditingControl()
+        {
+            typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(DataGridView, null);
+            base.DetachEditingControl();
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
@@ -75,10 +90,15 @@ namespace DataGridViewNumericUpDownElements
         public object EditingControlFormattedValue
         {
             get => GetEditingControlFormattedValue(DataGridViewDataErrorContexts.Formatting);
-            set => Value = decimal.Parse((string)value);
+            set
+            {
+                if (Text != (string)value) Text = (string)value;
+            }
         }
 
-        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => Value.ToString("F" + DecimalPlaces);
+        // The typed text, kept between Minimum and Maximum; text that is no number leaves the value.
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) =>
+            (decimal.TryParse(Text, out decimal typed) ? Math.Min(Maximum, Math.Max(Minimum, typed)) : Value).ToString("F" + DecimalPlaces);
 
         public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle) => Font = dataGridViewCellStyle.Font;
 

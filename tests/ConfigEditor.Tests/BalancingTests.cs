@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -15,8 +14,7 @@ namespace ConfigEditor.Tests
         {
             Grid.ClearSelection();
             foreach (int row in rows) Grid.Rows[row].Selected = true;
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+            Raise(Grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
             Assert.True(Field<ContextMenuStrip>("contextMenuStrip2").Visible);
             Field<ToolStripMenuItem>("deleteSelectedRowsToolStripMenuItem").PerformClick();
         }

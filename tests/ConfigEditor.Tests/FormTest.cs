@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -70,10 +71,23 @@ namespace ConfigEditor.Tests
             Tree.SelectedNode = node;
         }
 
-        /// <summary>Clicks a button cell through the grid's own CellContentClick.</summary>
-        protected void Click(int column, int row) =>
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        /// <summary>
+        /// Clicks a button cell: the mouse goes down on it, the grid's own CellContentClick runs,
+        /// then the mouse goes up.
+        /// </summary>
+        protected void Click(int column, int row)
+        {
+            Rectangle cell = Grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Raise(Grid, "OnMouseDown", mouse);
+            Raise(Grid, "OnCellContentClick", new DataGridViewCellEventArgs(column, row));
+            Raise(Grid, "OnMouseUp", mouse);
+        }
+
+        /// <summary>Raises an event through the control's own protected On... method.</summary>
+        protected static void Raise(Control control, string method, EventArgs e) =>
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
 
         /// <summary>
         /// Answers the next dialog of this form type (Mono's DialogForm or MessageBoxForm): a timer

@@ -54,6 +54,7 @@ namespace ConfigEditor.Tests
             Click(3, 0);
             Assert.Empty(ProfileFile("creative")["tradingVillages"]);
             Assert.Empty(Tree.Nodes["profiles"].Nodes["creative"].Nodes["tradingVillages"].Nodes);
+            Assert.Equal("Add village", Grid.Columns[0].HeaderText);
         }
     }
 }
