@@ -562,10 +562,10 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].ReadOnly = false;
 
                 dataGridView1.Rows.Add();
-                // Both cells take the stored values as strings; the checkbox column parses "True"
-                // or "False".
+                // The active function is shown as text; the checkbox takes a bool, which Mono's checkbox
+                // cell needs to show the flag.
                 dataGridView1[0, 0].Value = Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["activeFunction"].ToString();
-                dataGridView1[1, 0].Value = Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["useGlobalList"].ToString();
+                dataGridView1[1, 0].Value = Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["useGlobalList"].Value<bool>();
             }
 
             //Checks if we are a "functionList" node
@@ -582,7 +582,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].ReadOnly = false;
 
                 foreach (JProperty listType in Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"]) {
-                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"][listType.Name]);
+                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"][listType.Name].Value<bool>());
                 }
             }
 
@@ -614,7 +614,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].ReadOnly = false;
 
                 foreach (JProperty listType in Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"]) {
-                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"][listType.Name]);
+                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"][listType.Name].Value<bool>());
                 }
             }
 

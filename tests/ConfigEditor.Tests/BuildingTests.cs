@@ -61,6 +61,7 @@ namespace ConfigEditor.Tests
         {
             Start();
             OpenPart("buildingFunction");
+            Assert.Equal(true, Grid[1, 0].FormattedValue);
             Grid[0, 0].Value = "FE_BUILDING_FUNCTION_ASSIGNABLE_COOPERAGE";
             Grid[1, 0].Value = false;
             JToken function = CooperagePart["buildingFunction"];
@@ -68,6 +69,7 @@ namespace ConfigEditor.Tests
             Assert.False((bool)function["useGlobalList"]);
 
             OpenPart("buildingFunction", "functionList");
+            Assert.Equal(true, Grid[1, 0].FormattedValue);
             Menu("allToolStripMenuItem1");
             Assert.All(CooperagePart["buildingFunction"]["functionList"].Values(), v => Assert.False((bool)v));
             Menu("vanillaFunctionsToolStripMenuItem");
@@ -90,6 +92,7 @@ namespace ConfigEditor.Tests
             Assert.Equal("BUILDING_FUNCTION_STONEMASON_HUT", (string)Building("BUILDING_STONEMASON_HUT")["buildingParts"]["BUILDING_PART_STONEMASON"]["buildingFunction"]["activeFunction"]);
 
             Open("profiles", "vanilla", "buildingFunctions", "globalFunctionList");
+            Assert.Equal(true, Grid[1, 0].FormattedValue);
             Menu("infiniteFunctionsToolStripMenuItem");
             Menu("vanillaFunctionsToolStripMenuItem1");
             JObject list = (JObject)ProfileFile("vanilla")["buildingFunctions"]["functionList"];
