@@ -1038,7 +1038,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                         ((JObject)Config.Profiles[Config.ActiveProfile]["tradingVillages"]).Property(Config.ActiveVillage).Remove();
                         //Removes the village tree node from the TreeView
                         treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.RemoveAt(treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.IndexOfKey(Config.ActiveVillage));
-                        // Mono selects no other node, so the parent is selected and the grid no longer shows the removed village.
+                        // Mono selects no other node, so the parent is selected and the grid no longer
+                        // shows the removed village.
                         treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"];
                     }
                 }
