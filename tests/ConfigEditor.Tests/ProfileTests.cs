@@ -48,8 +48,8 @@ namespace ConfigEditor.Tests
         public void ImportUpgradesTheFileAndATakenNameShowsTheRenameHint()
         {
             Start();
+            Seed("old");
             string file = Path.Combine(Work, "old.json");
-            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "old", "old.json"), file);
 
             Import(file);
             Assert.Contains("old", ProfileNodes);
