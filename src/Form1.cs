@@ -13,6 +13,10 @@ namespace Fiery_Essential_Config_Editor_2 {
     public partial class Form1 : Form {
         public Form1() {
             InitializeComponent();
+            // Mono makes the form's BindingContext only when the first combo editor binds to its
+            // column's DataSource, and the grid then ends that edit on the list's first entry and
+            // lets go of the cell, so the BindingContext is made before any edit.
+            BindingContext = new BindingContext();
         }
 
         /// <summary>
@@ -969,6 +973,12 @@ namespace Fiery_Essential_Config_Editor_2 {
                 // tick changes, so the value is saved straight away.
                 dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
+        }
+
+        private void DataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
+            // Mono's combo editor bound to its column's DataSource starts on the list's first entry,
+            // which leaving the cell would save, so it is set to the cell's own value.
+            if (e.Control is ComboBox comboBox) comboBox.SelectedItem = dataGridView1.CurrentCell.Value;
         }
 
         private void DataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e) {

@@ -26,6 +26,20 @@ namespace ConfigEditor.Tests
         }
 
         [Fact]
+        public void ComboEditEndedWithoutAPickKeepsTheCellsValue()
+        {
+            Start();
+            Open("main");
+            Grid[1, 1].Value = "False";
+            Grid.CurrentCell = Grid[1, 1];
+            Grid.BeginEdit(true);
+            Grid.EndEdit();
+
+            Assert.Equal("False", Grid[1, 1].Value);
+            Assert.False((bool)MainFile["welcomeEvent"]);
+        }
+
+        [Fact]
         public void ExitSavesThenClosesTheWindow()
         {
             Start();
