@@ -19,7 +19,8 @@ namespace ConfigEditor.Tests
     /// </summary>
     public abstract class FormTest : IDisposable
     {
-        static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        /// <summary>The backup folder that Config.Save writes under the home folder.</summary>
+        protected static readonly string Backup = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Fiery Essential configuration backup";
         protected readonly string Work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         protected Form1 Editor;
         protected TreeView Tree;
@@ -28,8 +29,7 @@ namespace ConfigEditor.Tests
 
         protected FormTest()
         {
-            foreach (string folder in Directory.GetDirectories(Home).Where(f => !Path.GetFileName(f).StartsWith(".")))
-                Directory.Delete(folder, true);
+            if (Directory.Exists(Backup)) Directory.Delete(Backup, true);
             Directory.CreateDirectory(Work);
             Directory.SetCurrentDirectory(Work);
         }
@@ -125,9 +125,6 @@ namespace ConfigEditor.Tests
         protected static JObject Read(string path) => JObject.Parse(File.ReadAllText(path));
         protected static JObject MainFile => Read("config/mainConfig.json");
         protected static JObject ProfileFile(string name) => Read("config/profiles/" + name + ".json");
-
-        /// <summary>The backup folder that Config.Save made under the home folder.</summary>
-        protected static string Backup => Directory.GetDirectories(Home).Single(f => !Path.GetFileName(f).StartsWith("."));
 
         public void Dispose()
         {
