@@ -80,11 +80,11 @@ namespace Fiery_Essential_Config_Editor_2
             {
                 var path_parts = _setting.Split(".".ToCharArray()[0]);
                 _setting = path_parts.Last();
-                foreach (var pp in path_parts) if (pp != _setting) path += "." + pp;
+                foreach (var pp in path_parts.Take(path_parts.Length - 1)) path += "." + pp;
             }
             if (ActivePathArray[0] == "main")
             {
-                path = path.Replace("main", "");
+                path = Regex.Replace(path, "^main", "");
                 element = Main.SelectToken(path);
             }
             else if (ActivePathArray[0] == "profiles")

@@ -203,7 +203,7 @@ namespace Fiery_Essential_Config_Editor_2
                 // writes index 2 of territoryTaxes.
                 Profiles[ActiveProfile]["balancing"]["territoryTaxes"][Convert.ToInt32(ActivePathArray.Last().Split(' ', '\t')[1])-1] = Taxes;
             }
-            else if (ActiveBuilding == "BUILDING_HOUSE_LVL1_UNEXPOSED")
+            else if (ActiveBuilding == "BUILDING_HOUSE_LVL1_UNEXPOSED" && ActiveBuildingPart == "")
             {
                 Profiles[ActiveProfile]["buildings"][ActiveBuilding]["freeHouses"] = Convert.ToBoolean(rows[0].Cells[0].Value.ToString());
             }

@@ -55,11 +55,10 @@ namespace Fiery_Essential_Config_Editor_2
                             ActiveBuilding = ActivePathArray[3];
                             if (ActivePathArray.Count() > 4)
                             {
-                                // Regex.Replace rewrites every match of the part name anywhere in
-                                // the path, treating it as a pattern, e.g.
-                                // "root.vanilla.buildings.hall.roof" becomes
+                                // "buildingParts" goes in before the part name, the fifth segment,
+                                // and nowhere else, e.g. "root.vanilla.buildings.hall.roof" becomes
                                 // "root.vanilla.buildings.hall.buildingParts.roof".
-                                ActivePath = Regex.Replace(ActivePath, ActivePathArray[4], "buildingParts." + ActivePathArray[4]);
+                                ActivePath = string.Join(".", ActivePathArray.Take(4)) + ".buildingParts." + string.Join(".", ActivePathArray.Skip(4));
                                 ActiveBuildingPart = ActivePathArray[4];
                                 // Re-split so the array matches the rewritten path; indexes from 4
                                 // on now hold "buildingParts" and the part name.

@@ -370,7 +370,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             }
 
             //Checks if we are a freeHouses node
-            else if (Config.ActiveBuilding == "BUILDING_HOUSE_LVL1_UNEXPOSED") {
+            else if (Config.ActiveBuilding == "BUILDING_HOUSE_LVL1_UNEXPOSED" && Config.ActiveBuildingPart == "") {
                 dataGridView1.Columns.Clear();
                 dataGridView1.AllowUserToAddRows = false;
 
@@ -1026,17 +1026,20 @@ namespace Fiery_Essential_Config_Editor_2 {
                         if (Config.Profiles[Config.ActiveProfile]["tradingVillages"].HasValues) {
                             info = Config.Get<JObject>("tradingVillages");
                         }
-                        // The new village key is "village" plus the count after the add. For
+                        // The new village key is "village" plus the count after the add, or the
+                        // next number still free when a removed village left that one taken. For
                         // example, with two existing villages it is "village3". The tree node key
-                        // below is built from the same count, so the two match.
-                        info.Add(new JProperty("village" + (info.Count + 1), JsonConvert.DeserializeObject("{\"replenish\":1,\"allegiance\":\"KINGDOM\",\"unlockCost\":[{\"Resource\":\"PLANK\",\"Quantity\":20}],\"isBuying\":[{\"ResourceMaxAmount\":{\"Resource\":\"BERRIES\",\"Quantity\":50},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":2}}],\"isSelling\":[{\"ResourceMaxAmount\":{\"Resource\":\"TOOL\",\"Quantity\":100},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":10}}]}")));
+                        // below is built from the same number, so the two match.
+                        int villageNumber = info.Count + 1;
+                        while (info.ContainsKey("village" + villageNumber)) villageNumber++;
+                        info.Add(new JProperty("village" + villageNumber, JsonConvert.DeserializeObject("{\"replenish\":1,\"allegiance\":\"KINGDOM\",\"unlockCost\":[{\"Resource\":\"PLANK\",\"Quantity\":20}],\"isBuying\":[{\"ResourceMaxAmount\":{\"Resource\":\"BERRIES\",\"Quantity\":50},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":2}}],\"isSelling\":[{\"ResourceMaxAmount\":{\"Resource\":\"TOOL\",\"Quantity\":100},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":10}}]}")));
                         Config.Profiles[Config.ActiveProfile]["tradingVillages"] = info;
                         //Adds a new village tree item into the TreeView
-                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.Add("village" + Config.Get<JObject>("tradingVillages").Count, "Village " + Config.Get<JObject>("tradingVillages").Count);
+                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.Add("village" + villageNumber, "Village " + villageNumber);
                         //Adds each tree village Node into the TreeView
-                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + Config.Get<JObject>("tradingVillages").Count].Nodes.Add("isBuying", "Is Buying");
-                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + Config.Get<JObject>("tradingVillages").Count].Nodes.Add("isSelling", "Is Selling");
-                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + Config.Get<JObject>("tradingVillages").Count].Nodes.Add("unlockCost", "Unlock Cost");
+                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + villageNumber].Nodes.Add("isBuying", "Is Buying");
+                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + villageNumber].Nodes.Add("isSelling", "Is Selling");
+                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes["village" + villageNumber].Nodes.Add("unlockCost", "Unlock Cost");
                     }
                 }
 
@@ -1046,24 +1049,30 @@ namespace Fiery_Essential_Config_Editor_2 {
                     // removed together.
                     if (MessageBox.Show("Are you sure you want to delete this village?", "Confirm Delete!!", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         ((JObject)Config.Profiles[Config.ActiveProfile]["tradingVillages"]).Property(Config.ActiveVillage).Remove();
+                        // Removing the node makes Mono select the next node, which can be in another
+                        // profile and changes the active path, so the parent is found first.
+                        TreeNode villages = treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"];
                         //Removes the village tree node from the TreeView
                         treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.RemoveAt(treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.IndexOfKey(Config.ActiveVillage));
-                        // Mono selects no other node, so the parent is selected and the grid no longer
-                        // shows the removed village.
-                        treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"];
+                        // The parent is selected so the grid no longer shows the removed village.
+                        treeView1.SelectedNode = villages;
                     }
                 }
 
                 //Checks if we are on the profiles node
                 else if (Enumerable.Last(Config.ActivePathArray) == "profiles" && e.ColumnIndex == 0) {
 
+                    // The new profile is numbered by the count after the add, or the next number
+                    // still free when a removed profile left that one taken.
+                    int profileNumber = Config.Profiles.Count + 1;
+                    while (Config.Profiles.ContainsKey("profile " + profileNumber)) profileNumber++;
                     //Adds new profile to the main file
-                    ((JArray)Config.Main["profiles"]).Add((string)("profile " + (Config.Profiles.Count + 1)));
+                    ((JArray)Config.Main["profiles"]).Add((string)("profile " + profileNumber));
                     //Creates an empty file
-                    File.CreateText("config/profiles/profile " + (Config.Profiles.Count + 1) + ".json").Close();
+                    File.CreateText("config/profiles/profile " + profileNumber + ".json").Close();
                     //Copies the default vanilla profile into the new file
                     try {
-                        using (StreamWriter sw = new StreamWriter("config/profiles/profile " + (Config.Profiles.Count + 1) + ".json"))
+                        using (StreamWriter sw = new StreamWriter("config/profiles/profile " + profileNumber + ".json"))
                         {
                             sw.Write(JsonConvert.SerializeObject(Config.Profiles["vanilla"]));
                         }
@@ -1073,16 +1082,15 @@ namespace Fiery_Essential_Config_Editor_2 {
                     }
 
                     //Copies the default vanilla profile into the profiles dictionary
-                    Config.Profiles.Add("profile " + (Config.Profiles.Count + 1), (JObject)Config.DefaultVanillaProfile.DeepClone());
+                    Config.Profiles.Add("profile " + profileNumber, (JObject)Config.DefaultVanillaProfile.DeepClone());
 
                     //Updates the whole treeView
                     TreePopulator();
                     treeView1.Nodes["profiles"].Expand();
-                    // After the Add above, Count equals the new profile's number.
-                    treeView1.Nodes["profiles"].Nodes["profile " + Config.Profiles.Count].Expand();
+                    treeView1.Nodes["profiles"].Nodes["profile " + profileNumber].Expand();
                     // Selecting the node raises BeforeSelect, which sets the active path and
                     // rebuilds the grid for the new profile.
-                    treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes["profile " + Config.Profiles.Count];
+                    treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes["profile " + profileNumber];
                     Config.Save();
 
                 }
@@ -1100,7 +1108,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                             string profileName = (file.FileName.Split(Path.DirectorySeparatorChar).Last()).Split(".".ToCharArray())[0];
 
                             //Actually adds the new profile
-                            JObject newprofile = JsonConvert.DeserializeObject<JObject>(sr.ReadToEnd());
+                            JObject newprofile;
+                            using (sr) newprofile = JsonConvert.DeserializeObject<JObject>(sr.ReadToEnd());
                             // A duplicate name makes the Dictionary Add throw here, before Main or
                             // the profiles folder are touched. The catch below turns that
                             // exception into a rename hint.
@@ -1238,9 +1247,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                     else if (e.ColumnIndex == 0 && e.RowIndex == 1) {
                         //Sets all buildings to their assignable function
                         foreach (JProperty building in Config.Profiles[Config.ActiveProfile]["buildings"]) {
-                            // Buildings without buildingParts are skipped. Every part that is
-                            // visited must contain buildingFunction for the assignment below to
-                            // work.
+                            // Buildings without buildingParts, and parts without buildingFunction,
+                            // are skipped.
                             if (((JObject)building.Value).ContainsKey("buildingParts")) {
                                 foreach (JProperty buildingPart in Config.Profiles[Config.ActiveProfile]["buildings"][building.Name]["buildingParts"]) {
                                     string buildingName = "";
@@ -1256,7 +1264,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                                         }
                                         index1++;
                                     }
-                                    buildingPart.Value["buildingFunction"]["activeFunction"] = "FE_BUILDING_FUNCTION_ASSIGNABLE" + buildingName;
+                                    if (((JObject)buildingPart.Value).ContainsKey("buildingFunction"))
+                                        buildingPart.Value["buildingFunction"]["activeFunction"] = "FE_BUILDING_FUNCTION_ASSIGNABLE" + buildingName;
                                 }
                             }
                         }

@@ -11,6 +11,8 @@ namespace ConfigEditor.Tests
 
         static JToken Building(string name) => ProfileFile("vanilla")["buildings"][name];
         static JToken CooperagePart => Building(Cooperage)["buildingParts"][Part];
+        /// <summary>The seeded "odd" profile's buildings: a house with a part, and a part named like its building.</summary>
+        static JToken OddBuildings => ProfileFile("odd")["buildings"];
 
         void OpenPart(params string[] keys) => Open(new[] { "profiles", "vanilla", "buildings", Cooperage, Part }.Concat(keys).ToArray());
 
@@ -36,6 +38,7 @@ namespace ConfigEditor.Tests
         [Fact]
         public void PartCostListsAndSplendorFractionsAreSaved()
         {
+            Seed("odd");
             Start();
             OpenPart("upfront");
             Grid[1, 0].Value = 350m;
@@ -54,6 +57,14 @@ namespace ConfigEditor.Tests
             OpenPart("upfront");
             OpenPart("splendor");
             Assert.Equal("2.50", Grid[1, 0].FormattedValue);
+
+            Open("profiles", "odd", "buildings", "BUILDING_HOUSE_LVL1_UNEXPOSED", "BUILDING_PART_HOUSE_LVL1", "upfront");
+            Grid[1, 0].Value = 7m;
+            Open("profiles", "odd", "buildings", "BUILDING_STONE_WELL", "BUILDING_STONE_WELL", "upfront");
+            Grid[1, 0].Value = 8m;
+            AssertJson("[{'Resource':'GOLD','Quantity':7}]", OddBuildings["BUILDING_HOUSE_LVL1_UNEXPOSED"]["buildingParts"]["BUILDING_PART_HOUSE_LVL1"]["upfront"]);
+            Assert.False((bool)OddBuildings["BUILDING_HOUSE_LVL1_UNEXPOSED"]["freeHouses"]);
+            AssertJson("[{'Resource':'GOLD','Quantity':8}]", OddBuildings["BUILDING_STONE_WELL"]["buildingParts"]["BUILDING_STONE_WELL"]["upfront"]);
         }
 
         [Fact]
@@ -82,6 +93,7 @@ namespace ConfigEditor.Tests
         [Fact]
         public void BuildingFunctionsButtonsAndTheGlobalList()
         {
+            Seed("odd");
             Start();
             Open("profiles", "vanilla", "buildingFunctions");
             Click(0, 1);
@@ -99,6 +111,11 @@ namespace ConfigEditor.Tests
             Assert.All(list.Values(), v => Assert.False((bool)v));
             Menu("allToolStripMenuItem");
             Assert.All(((JObject)ProfileFile("vanilla")["buildingFunctions"]["functionList"]).Values(), v => Assert.True((bool)v));
+
+            // The house part has no buildingFunction, and the parts after it are still set.
+            Open("profiles", "odd", "buildingFunctions");
+            Click(0, 1);
+            Assert.Equal("FE_BUILDING_FUNCTION_ASSIGNABLE_WELL", (string)OddBuildings["BUILDING_STONE_WELL"]["buildingParts"]["BUILDING_STONE_WELL"]["buildingFunction"]["activeFunction"]);
         }
     }
 }

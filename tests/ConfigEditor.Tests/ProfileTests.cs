@@ -42,6 +42,14 @@ namespace ConfigEditor.Tests
             Grid[1, 3].Value = "True";
             Assert.True((bool)ProfileFile("profile 3")["balancing"]["migration"]["noHapDebuffs"]);
             Assert.False((bool)ProfileFile("profile 4")["balancing"]["migration"]["noHapDebuffs"]);
+
+            // With profile 3 removed, the next profile takes a number still free.
+            Open("profiles", "profile 3");
+            Reply("Yes");
+            Click(1, 0);
+            AddProfile();
+            AssertJson("['vanilla','creative','profile 4','profile 5']", MainFile["profiles"]);
+            Assert.Equal("profile 5", Tree.SelectedNode.Name);
         }
 
         [Fact]

@@ -55,6 +55,16 @@ namespace ConfigEditor.Tests
             Assert.Empty(ProfileFile("creative")["tradingVillages"]);
             Assert.Empty(Tree.Nodes["profiles"].Nodes["creative"].Nodes["tradingVillages"].Nodes);
             Assert.Equal("Add village", Grid.Columns[0].HeaderText);
+
+            // With village1 removed from two, the next village takes a number still free.
+            Click(0, 0);
+            Click(0, 0);
+            Open("profiles", "creative", "tradingVillages", "village1");
+            Reply("Yes");
+            Click(3, 0);
+            Click(0, 0);
+            Assert.Equal(new[] { "village2", "village3" }, ((JObject)ProfileFile("creative")["tradingVillages"]).Properties().Select(p => p.Name));
+            Assert.Equal("Village 3", Tree.Nodes["profiles"].Nodes["creative"].Nodes["tradingVillages"].Nodes["village3"].Text);
         }
     }
 }
