@@ -1053,7 +1053,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                         // profile and changes the active path, so the parent is found first.
                         TreeNode villages = treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"];
                         //Removes the village tree node from the TreeView
-                        treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.RemoveAt(treeView1.Nodes["profiles"].Nodes[Config.ActiveProfile].Nodes["tradingVillages"].Nodes.IndexOfKey(Config.ActiveVillage));
+                        villages.Nodes.RemoveAt(villages.Nodes.IndexOfKey(Config.ActiveVillage));
                         // The parent is selected so the grid no longer shows the removed village.
                         treeView1.SelectedNode = villages;
                     }
