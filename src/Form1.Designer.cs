@@ -16,25 +16,25 @@ namespace Fiery_Essential_Config_Editor_2 {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.treeView1 = new System.Windows.Forms.TreeView();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.functionsContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.checkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.checkAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.allToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.vanillaFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.infiniteFunctionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.checkVanillaFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.checkInfiniteFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uncheckToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uncheckAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.allToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.vanillaFunctionsToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.infiniteFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uncheckVanillaFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uncheckInfiniteFunctionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveExitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
-            this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.rowsContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.deleteSelectedRowsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            this.contextMenuStrip1.SuspendLayout();
+            this.functionsContextMenuStrip.SuspendLayout();
             this.menuStrip1.SuspendLayout();
-            this.contextMenuStrip2.SuspendLayout();
+            this.rowsContextMenuStrip.SuspendLayout();
             this.SuspendLayout();
             // 
             // treeView1
@@ -60,75 +60,75 @@ namespace Fiery_Essential_Config_Editor_2 {
             this.dataGridView1.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.DataGridView1_EditingControlShowing);
             this.dataGridView1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DataGridView1_MouseUp);
             // 
-            // contextMenuStrip1
+            // functionsContextMenuStrip
             // 
-            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.functionsContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.checkToolStripMenuItem,
+            this.uncheckToolStripMenuItem});
+            this.functionsContextMenuStrip.Name = "functionsContextMenuStrip";
+            this.functionsContextMenuStrip.Size = new System.Drawing.Size(121, 48);
+            // 
+            // checkToolStripMenuItem
+            // 
+            this.checkToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.checkAllToolStripMenuItem,
-            this.uncheckAllToolStripMenuItem});
-            this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(121, 48);
+            this.checkVanillaFunctionsToolStripMenuItem,
+            this.checkInfiniteFunctionsToolStripMenuItem});
+            this.checkToolStripMenuItem.Name = "checkToolStripMenuItem";
+            this.checkToolStripMenuItem.Size = new System.Drawing.Size(120, 22);
+            this.checkToolStripMenuItem.Text = "Check";
             // 
             // checkAllToolStripMenuItem
             // 
-            this.checkAllToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.allToolStripMenuItem,
-            this.vanillaFunctionsToolStripMenuItem,
-            this.infiniteFunctionToolStripMenuItem});
             this.checkAllToolStripMenuItem.Name = "checkAllToolStripMenuItem";
-            this.checkAllToolStripMenuItem.Size = new System.Drawing.Size(120, 22);
-            this.checkAllToolStripMenuItem.Text = "Check";
+            this.checkAllToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+            this.checkAllToolStripMenuItem.Text = "All";
+            this.checkAllToolStripMenuItem.Click += new System.EventHandler(this.CheckAllToolStripMenuItem_Click);
             // 
-            // allToolStripMenuItem
+            // checkVanillaFunctionsToolStripMenuItem
             // 
-            this.allToolStripMenuItem.Name = "allToolStripMenuItem";
-            this.allToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
-            this.allToolStripMenuItem.Text = "All";
-            this.allToolStripMenuItem.Click += new System.EventHandler(this.AllToolStripMenuItem_Click);
+            this.checkVanillaFunctionsToolStripMenuItem.Name = "checkVanillaFunctionsToolStripMenuItem";
+            this.checkVanillaFunctionsToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+            this.checkVanillaFunctionsToolStripMenuItem.Text = "Vanilla Functions";
+            this.checkVanillaFunctionsToolStripMenuItem.Click += new System.EventHandler(this.CheckVanillaFunctionsToolStripMenuItem_Click);
             // 
-            // vanillaFunctionsToolStripMenuItem
+            // checkInfiniteFunctionsToolStripMenuItem
             // 
-            this.vanillaFunctionsToolStripMenuItem.Name = "vanillaFunctionsToolStripMenuItem";
-            this.vanillaFunctionsToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
-            this.vanillaFunctionsToolStripMenuItem.Text = "Vanilla Functions";
-            this.vanillaFunctionsToolStripMenuItem.Click += new System.EventHandler(this.VanillaFunctionsToolStripMenuItem_Click);
+            this.checkInfiniteFunctionsToolStripMenuItem.Name = "checkInfiniteFunctionsToolStripMenuItem";
+            this.checkInfiniteFunctionsToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
+            this.checkInfiniteFunctionsToolStripMenuItem.Text = "Infinite Function";
+            this.checkInfiniteFunctionsToolStripMenuItem.Click += new System.EventHandler(this.CheckInfiniteFunctionsToolStripMenuItem_Click);
             // 
-            // infiniteFunctionToolStripMenuItem
+            // uncheckToolStripMenuItem
             // 
-            this.infiniteFunctionToolStripMenuItem.Name = "infiniteFunctionToolStripMenuItem";
-            this.infiniteFunctionToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
-            this.infiniteFunctionToolStripMenuItem.Text = "Infinite Function";
-            this.infiniteFunctionToolStripMenuItem.Click += new System.EventHandler(this.InfiniteFunctionToolStripMenuItem_Click);
+            this.uncheckToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.uncheckAllToolStripMenuItem,
+            this.uncheckVanillaFunctionsToolStripMenuItem,
+            this.uncheckInfiniteFunctionsToolStripMenuItem});
+            this.uncheckToolStripMenuItem.Name = "uncheckToolStripMenuItem";
+            this.uncheckToolStripMenuItem.Size = new System.Drawing.Size(120, 22);
+            this.uncheckToolStripMenuItem.Text = "Uncheck";
             // 
             // uncheckAllToolStripMenuItem
             // 
-            this.uncheckAllToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.allToolStripMenuItem1,
-            this.vanillaFunctionsToolStripMenuItem1,
-            this.infiniteFunctionsToolStripMenuItem});
             this.uncheckAllToolStripMenuItem.Name = "uncheckAllToolStripMenuItem";
-            this.uncheckAllToolStripMenuItem.Size = new System.Drawing.Size(120, 22);
-            this.uncheckAllToolStripMenuItem.Text = "Uncheck";
+            this.uncheckAllToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.uncheckAllToolStripMenuItem.Text = "All";
+            this.uncheckAllToolStripMenuItem.Click += new System.EventHandler(this.UncheckAllToolStripMenuItem_Click);
             // 
-            // allToolStripMenuItem1
+            // uncheckVanillaFunctionsToolStripMenuItem
             // 
-            this.allToolStripMenuItem1.Name = "allToolStripMenuItem1";
-            this.allToolStripMenuItem1.Size = new System.Drawing.Size(166, 22);
-            this.allToolStripMenuItem1.Text = "All";
-            this.allToolStripMenuItem1.Click += new System.EventHandler(this.AllToolStripMenuItem1_Click);
+            this.uncheckVanillaFunctionsToolStripMenuItem.Name = "uncheckVanillaFunctionsToolStripMenuItem";
+            this.uncheckVanillaFunctionsToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.uncheckVanillaFunctionsToolStripMenuItem.Text = "Vanilla Functions";
+            this.uncheckVanillaFunctionsToolStripMenuItem.Click += new System.EventHandler(this.UncheckVanillaFunctionsToolStripMenuItem_Click);
             // 
-            // vanillaFunctionsToolStripMenuItem1
+            // uncheckInfiniteFunctionsToolStripMenuItem
             // 
-            this.vanillaFunctionsToolStripMenuItem1.Name = "vanillaFunctionsToolStripMenuItem1";
-            this.vanillaFunctionsToolStripMenuItem1.Size = new System.Drawing.Size(166, 22);
-            this.vanillaFunctionsToolStripMenuItem1.Text = "Vanilla Functions";
-            this.vanillaFunctionsToolStripMenuItem1.Click += new System.EventHandler(this.VanillaFunctionsToolStripMenuItem1_Click);
-            // 
-            // infiniteFunctionsToolStripMenuItem
-            // 
-            this.infiniteFunctionsToolStripMenuItem.Name = "infiniteFunctionsToolStripMenuItem";
-            this.infiniteFunctionsToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
-            this.infiniteFunctionsToolStripMenuItem.Text = "Infinite Functions";
-            this.infiniteFunctionsToolStripMenuItem.Click += new System.EventHandler(this.InfiniteFunctionsToolStripMenuItem_Click);
+            this.uncheckInfiniteFunctionsToolStripMenuItem.Name = "uncheckInfiniteFunctionsToolStripMenuItem";
+            this.uncheckInfiniteFunctionsToolStripMenuItem.Size = new System.Drawing.Size(166, 22);
+            this.uncheckInfiniteFunctionsToolStripMenuItem.Text = "Infinite Functions";
+            this.uncheckInfiniteFunctionsToolStripMenuItem.Click += new System.EventHandler(this.UncheckInfiniteFunctionsToolStripMenuItem_Click);
             // 
             // menuStrip1
             // 
@@ -156,12 +156,12 @@ namespace Fiery_Essential_Config_Editor_2 {
             this.saveExitToolStripMenuItem.Text = "Exit";
             this.saveExitToolStripMenuItem.Click += new System.EventHandler(this.SaveExitToolStripMenuItem_Click);
             // 
-            // contextMenuStrip2
+            // rowsContextMenuStrip
             // 
-            this.contextMenuStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.rowsContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.deleteSelectedRowsToolStripMenuItem});
-            this.contextMenuStrip2.Name = "contextMenuStrip2";
-            this.contextMenuStrip2.Size = new System.Drawing.Size(186, 48);
+            this.rowsContextMenuStrip.Name = "rowsContextMenuStrip";
+            this.rowsContextMenuStrip.Size = new System.Drawing.Size(186, 48);
             // 
             // deleteSelectedRowsToolStripMenuItem
             // 
@@ -184,10 +184,10 @@ namespace Fiery_Essential_Config_Editor_2 {
             this.Text = "Fiery Essential Config Editor";
             this.Load += new System.EventHandler(this.Form1_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            this.contextMenuStrip1.ResumeLayout(false);
+            this.functionsContextMenuStrip.ResumeLayout(false);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
-            this.contextMenuStrip2.ResumeLayout(false);
+            this.rowsContextMenuStrip.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -200,16 +200,16 @@ namespace Fiery_Essential_Config_Editor_2 {
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveExitToolStripMenuItem;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ContextMenuStrip functionsContextMenuStrip;
+        private System.Windows.Forms.ToolStripMenuItem checkToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem checkAllToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem allToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem vanillaFunctionsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem infiniteFunctionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem checkVanillaFunctionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem checkInfiniteFunctionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uncheckToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uncheckAllToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem allToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem vanillaFunctionsToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem infiniteFunctionsToolStripMenuItem;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
+        private System.Windows.Forms.ToolStripMenuItem uncheckVanillaFunctionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uncheckInfiniteFunctionsToolStripMenuItem;
+        private System.Windows.Forms.ContextMenuStrip rowsContextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem deleteSelectedRowsToolStripMenuItem;
     }
 }

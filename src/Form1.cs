@@ -1281,16 +1281,16 @@ namespace Fiery_Essential_Config_Editor_2 {
             if (e.Button == MouseButtons.Right) {
                 // The check and uncheck menu applies only where column 1 is an enable checkbox.
                 if (Enumerable.Last(Config.ActivePathArray) == "functionList" || Enumerable.Last(Config.ActivePathArray) == "globalFunctionList") {
-                    contextMenuStrip1.Show(dataGridView1, e.Location);
+                    functionsContextMenuStrip.Show(dataGridView1, e.Location);
                 }
                 // Row deletion is offered only on the resource-amount lists that allow added rows.
                 if (Enumerable.Last(Config.ActivePathArray) == "startingTileRequirement" || Enumerable.Last(Config.ActivePathArray) == "territoryPrice" || Regex.IsMatch(Enumerable.Last(Config.ActivePathArray), "^territory [0-9]+$")) {
-                    contextMenuStrip2.Show(dataGridView1, e.Location);
+                    rowsContextMenuStrip.Show(dataGridView1, e.Location);
                 }
             }
         }
 
-        private void AllToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void CheckAllToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (!Convert.ToBoolean(row.Cells[1].Value)) {
                     row.Cells[1].Value = true;
@@ -1300,7 +1300,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             dataGridView1.RefreshEdit();
         }
 
-        private void VanillaFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void CheckVanillaFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 // Function names containing "INFINITE" form the infinite group; all others count
                 // as vanilla.
@@ -1311,7 +1311,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             dataGridView1.RefreshEdit();
         }
 
-        private void InfiniteFunctionToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void CheckInfiniteFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (row.Cells[0].Value.ToString().Contains("INFINITE") && !Convert.ToBoolean(row.Cells[1].Value)) {
                     row.Cells[1].Value = true;
@@ -1320,7 +1320,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             dataGridView1.RefreshEdit();
         }
 
-        private void AllToolStripMenuItem1_Click(object sender, EventArgs e) {
+        private void UncheckAllToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (Convert.ToBoolean(row.Cells[1].Value)) {
                     row.Cells[1].Value = false;
@@ -1329,7 +1329,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             dataGridView1.RefreshEdit();
         }
 
-        private void VanillaFunctionsToolStripMenuItem1_Click(object sender, EventArgs e) {
+        private void UncheckVanillaFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (!row.Cells[0].Value.ToString().Contains("INFINITE") && Convert.ToBoolean(row.Cells[1].Value)) {
                     row.Cells[1].Value = false;
@@ -1338,7 +1338,7 @@ namespace Fiery_Essential_Config_Editor_2 {
             dataGridView1.RefreshEdit();
         }
 
-        private void InfiniteFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void UncheckInfiniteFunctionsToolStripMenuItem_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow row in dataGridView1.Rows) {
                 if (row.Cells[0].Value.ToString().Contains("INFINITE") && Convert.ToBoolean(row.Cells[1].Value)) {
                     row.Cells[1].Value = false;

@@ -15,7 +15,7 @@ namespace ConfigEditor.Tests
             Grid.ClearSelection();
             foreach (int row in rows) Grid.Rows[row].Selected = true;
             Raise(Grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
-            Assert.True(Field<ContextMenuStrip>("contextMenuStrip2").Visible);
+            Assert.True(Field<ContextMenuStrip>("rowsContextMenuStrip").Visible);
             Field<ToolStripMenuItem>("deleteSelectedRowsToolStripMenuItem").PerformClick();
         }
 

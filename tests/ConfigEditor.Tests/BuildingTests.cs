@@ -81,11 +81,11 @@ namespace ConfigEditor.Tests
 
             OpenPart("buildingFunction", "functionList");
             Assert.Equal(true, Grid[1, 0].FormattedValue);
-            Menu("allToolStripMenuItem1");
+            Menu("uncheckAllToolStripMenuItem");
             Assert.All(CooperagePart["buildingFunction"]["functionList"].Values(), v => Assert.False((bool)v));
-            Menu("vanillaFunctionsToolStripMenuItem");
+            Menu("checkVanillaFunctionsToolStripMenuItem");
             AssertJson("{'BUILDING_FUNCTION_COOPERAGE':true,'FE_BUILDING_FUNCTION_INFINITE_GOLD':false}", CooperagePart["buildingFunction"]["functionList"]);
-            Menu("infiniteFunctionToolStripMenuItem");
+            Menu("checkInfiniteFunctionsToolStripMenuItem");
             Grid[1, 0].Value = false;
             AssertJson("{'BUILDING_FUNCTION_COOPERAGE':false,'FE_BUILDING_FUNCTION_INFINITE_GOLD':true}", CooperagePart["buildingFunction"]["functionList"]);
         }
@@ -105,11 +105,11 @@ namespace ConfigEditor.Tests
 
             Open("profiles", "vanilla", "buildingFunctions", "globalFunctionList");
             Assert.Equal(true, Grid[1, 0].FormattedValue);
-            Menu("infiniteFunctionsToolStripMenuItem");
-            Menu("vanillaFunctionsToolStripMenuItem1");
+            Menu("uncheckInfiniteFunctionsToolStripMenuItem");
+            Menu("uncheckVanillaFunctionsToolStripMenuItem");
             JObject list = (JObject)ProfileFile("vanilla")["buildingFunctions"]["functionList"];
             Assert.All(list.Values(), v => Assert.False((bool)v));
-            Menu("allToolStripMenuItem");
+            Menu("checkAllToolStripMenuItem");
             Assert.All(((JObject)ProfileFile("vanilla")["buildingFunctions"]["functionList"]).Values(), v => Assert.True((bool)v));
 
             // The house part has no buildingFunction, and the parts after it are still set.
