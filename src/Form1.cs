@@ -61,29 +61,30 @@ namespace Fiery_Essential_Config_Editor_2 {
 
             // New column objects are built on every call. A column can belong to only one grid,
             // and the grid's columns are cleared and replaced below.
-            DataGridViewComboBoxColumn GridComboBoxCol1 = new DataGridViewComboBoxColumn {
+            DataGridViewComboBoxColumn trueFalseColumn = new DataGridViewComboBoxColumn {
                 DataSource = new List<string>() { "True", "False" }
             };
 
-            DataGridViewComboBoxColumn GridComboBoxCol2 = new DataGridViewComboBoxColumn {
+            DataGridViewComboBoxColumn villagerStatusColumn = new DataGridViewComboBoxColumn {
                 DataSource = new List<string>() { "NEWCOMER", "SERF", "COMMONER", "CITIZEN" }
             };
-            DataGridViewComboBoxColumn GridComboBoxCol3 = new DataGridViewComboBoxColumn {
+            DataGridViewComboBoxColumn allegianceColumn = new DataGridViewComboBoxColumn {
                 DataSource = new List<string>() { "CLERGY", "KINGDOM", "LABOUR" }
             };
 
             // Each override cell is its own instance because one DataGridViewCell cannot sit in
-            // two grid positions. comboBox1 and comboBox2 go into migration rows 3 and 4.
-            DataGridViewComboBoxCell comboBox1 = new DataGridViewComboBoxCell();
-            comboBox1.Items.AddRange(new object[] { "True", "False" });
-            DataGridViewComboBoxCell comboBox2 = new DataGridViewComboBoxCell();
-            comboBox2.Items.AddRange(new object[] { "True", "False" });
-            DataGridViewComboBoxCell comboBox3 = new DataGridViewComboBoxCell();
+            // two grid positions. noHapDebuffsCell and noImmigrationFactorsCell go into migration
+            // rows 3 and 4.
+            DataGridViewComboBoxCell noHapDebuffsCell = new DataGridViewComboBoxCell();
+            noHapDebuffsCell.Items.AddRange(new object[] { "True", "False" });
+            DataGridViewComboBoxCell noImmigrationFactorsCell = new DataGridViewComboBoxCell();
+            noImmigrationFactorsCell.Items.AddRange(new object[] { "True", "False" });
+            DataGridViewComboBoxCell activeProfileCell = new DataGridViewComboBoxCell();
 
             // The active-profile choices come from Main's profiles list, so the stored
             // activeProfile must be one of them for the combo to accept it.
             foreach (string profileName in Config.Main["profiles"]) {
-                comboBox3.Items.AddRange(new object[] { profileName });
+                activeProfileCell.Items.AddRange(new object[] { profileName });
             }
 
             #region getting the right paths
@@ -95,12 +96,12 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns.Add("column1", "Setting");
                 dataGridView1.Columns[0].ReadOnly = true;
 
-                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { GridComboBoxCol1 });
+                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { trueFalseColumn });
                 dataGridView1.Columns[1].Name = "column2";
                 dataGridView1.Columns[1].HeaderText = "Value";
 
                 dataGridView1.Rows.Add("Active Profile", "");
-                dataGridView1[1, 0] = comboBox3;
+                dataGridView1[1, 0] = activeProfileCell;
                 dataGridView1[1, 0].Value = Config.Get<string>("activeProfile");
                 dataGridView1.Rows.Add("Welcome Events", "");
                 dataGridView1[1, 1].Value = Config.Get<string>("welcomeEvent");
@@ -206,8 +207,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Rows.Add();
                 dataGridView1.Rows.Add();
 
-                dataGridView1.Rows[3].Cells[1] = comboBox1;
-                dataGridView1.Rows[4].Cells[1] = comboBox2;
+                dataGridView1.Rows[3].Cells[1] = noHapDebuffsCell;
+                dataGridView1.Rows[4].Cells[1] = noImmigrationFactorsCell;
 
                 dataGridView1[0, 0].Value = "Minimum immigration wave size";
                 dataGridView1[0, 1].Value = "Maximum immigration wave size";
@@ -375,7 +376,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.AllowUserToAddRows = false;
 
                 dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-                    GridComboBoxCol1
+                    trueFalseColumn
                 });
                 dataGridView1.Columns[0].Name = "column1";
                 dataGridView1.Columns[0].HeaderText = "Free Houses";
@@ -389,12 +390,12 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns.Clear();
                 dataGridView1.AllowUserToAddRows = false;
 
-                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { GridComboBoxCol1 });
+                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { trueFalseColumn });
                 dataGridView1.Columns[0].Name = "column1";
                 dataGridView1.Columns[0].HeaderText = "Is Manually Unlocked";
                 dataGridView1.Columns[0].ReadOnly = false;
 
-                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { GridComboBoxCol2 });
+                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { villagerStatusColumn });
                 dataGridView1.Columns[1].Name = "column2";
                 dataGridView1.Columns[1].HeaderText = "Villager status to unlock";
 
@@ -639,7 +640,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[0].HeaderText = "Resource";
                 dataGridView1.Columns[0].ReadOnly = true;
 
-                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { GridComboBoxCol1 });
+                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { trueFalseColumn });
                 dataGridView1.Columns[1].Name = "column2";
                 dataGridView1.Columns[1].HeaderText = "Is in toolbar";
                 dataGridView1.Columns[1].ReadOnly = false;
@@ -662,7 +663,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                     dataGridView1.Rows.Add();
                     dataGridView1[0, rowIndex].Value = info.Name;
                     // displayInToolbar is turned into the "True"/"False" strings that
-                    // GridComboBoxCol1 offers.
+                    // trueFalseColumn offers.
                     dataGridView1[1, rowIndex].Value = info.Value.Value<bool>("displayInToolbar").ToString();
                     dataGridView1[2, rowIndex].Value = (string)info.Value["buyPrice"]["Resource"];
                     dataGridView1[3, rowIndex].Value = (string)info.Value["buyPrice"]["Quantity"];
@@ -695,7 +696,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns.Add("column1", "Name");
                 dataGridView1.Columns[0].ReadOnly = false;
 
-                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { GridComboBoxCol3 });
+                dataGridView1.Columns.AddRange(new DataGridViewColumn[] { allegianceColumn });
                 dataGridView1.Columns[1].Name = "column2";
                 dataGridView1.Columns[1].HeaderText = "Allegiance";
                 dataGridView1.Columns[1].ReadOnly = false;
