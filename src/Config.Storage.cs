@@ -80,7 +80,7 @@ namespace Fiery_Essential_Config_Editor_2
             {
                 var path_parts = _setting.Split(".".ToCharArray()[0]);
                 _setting = path_parts.Last();
-                foreach (var pp in path_parts.Take(path_parts.Length - 1)) path += "." + pp;
+                foreach (var pathPart in path_parts.Take(path_parts.Length - 1)) path += "." + pathPart;
             }
             if (ActivePathArray[0] == "main")
             {

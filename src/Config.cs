@@ -138,13 +138,13 @@ namespace Fiery_Essential_Config_Editor_2
                             // below loads it and no duplicate entry appears.
                             if (!Main["profiles"].Values<string>().Contains("creative"))
                             {
-                                string jason = "[";
+                                string newProfilesList = "[";
                                 foreach (string profile in Main["profiles"])
                                 {
-                                    jason += "\"" + profile + "\",";
+                                    newProfilesList += "\"" + profile + "\",";
                                 }
-                                jason += "\"creative\"]";
-                                Main["profiles"] = JsonConvert.DeserializeObject<JArray>(jason);
+                                newProfilesList += "\"creative\"]";
+                                Main["profiles"] = JsonConvert.DeserializeObject<JArray>(newProfilesList);
                             }
                         }
                     }

@@ -531,9 +531,9 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns.Clear();
                 dataGridView1.AllowUserToAddRows = false;
 
-                List<string> buildingList = new List<string>();
-                foreach (JProperty listType in Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"]) {
-                    buildingList.Add(listType.Name);
+                List<string> functionNames = new List<string>();
+                foreach (JProperty function in Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"]) {
+                    functionNames.Add(function.Name);
                 }
 
                 string buildingName = "";
@@ -541,21 +541,21 @@ namespace Fiery_Essential_Config_Editor_2 {
                 // first two underscore-separated segments. For example, "BUILDING_PART_BAKERY"
                 // gives "_BAKERY", which becomes "FE_BUILDING_FUNCTION_ASSIGNABLE_BAKERY". A name
                 // with two or fewer segments gives an empty suffix.
-                string[] buildingParts = Config.ActiveBuildingPart.Split("_".ToCharArray());
-                int index1 = 0;
-                foreach (string part in buildingParts) {
-                    if (index1 > 1) {
+                string[] nameParts = Config.ActiveBuildingPart.Split("_".ToCharArray());
+                int index = 0;
+                foreach (string part in nameParts) {
+                    if (index > 1) {
                         buildingName += "_" + part;
                     }
-                    index1++;
+                    index++;
                 }
                 // The assignable name is added to the combo list even though it is not a key of
                 // functionList. Otherwise a stored assignable active function would not be a valid
                 // combo value.
-                buildingList.Add("FE_BUILDING_FUNCTION_ASSIGNABLE" + buildingName);
+                functionNames.Add("FE_BUILDING_FUNCTION_ASSIGNABLE" + buildingName);
 
                 dataGridView1.Columns.AddRange(new DataGridViewColumn[] {
-                    new DataGridViewComboBoxColumn() { DataSource = buildingList }
+                    new DataGridViewComboBoxColumn() { DataSource = functionNames }
                 });
                 dataGridView1.Columns[0].Name = "column1";
                 dataGridView1.Columns[0].HeaderText = "Active Function";
@@ -586,8 +586,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].HeaderText = "Is enabled";
                 dataGridView1.Columns[1].ReadOnly = false;
 
-                foreach (JProperty listType in Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"]) {
-                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"][listType.Name].Value<bool>());
+                foreach (JProperty function in Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"]) {
+                    dataGridView1.Rows.Add(function.Name, Config.Profiles[Config.ActiveProfile]["buildings"][Config.ActiveBuilding]["buildingParts"][Config.ActiveBuildingPart]["buildingFunction"]["functionList"][function.Name].Value<bool>());
                 }
             }
 
@@ -618,8 +618,8 @@ namespace Fiery_Essential_Config_Editor_2 {
                 dataGridView1.Columns[1].HeaderText = "Is enabled";
                 dataGridView1.Columns[1].ReadOnly = false;
 
-                foreach (JProperty listType in Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"]) {
-                    dataGridView1.Rows.Add(listType.Name, Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"][listType.Name].Value<bool>());
+                foreach (JProperty function in Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"]) {
+                    dataGridView1.Rows.Add(function.Name, Config.Profiles[Config.ActiveProfile]["buildingFunctions"]["functionList"][function.Name].Value<bool>());
                 }
             }
 
@@ -1257,13 +1257,13 @@ namespace Fiery_Essential_Config_Editor_2 {
                                     // the first two segments of the part name are skipped. For
                                     // example, "BUILDING_PART_WELL" gives
                                     // "FE_BUILDING_FUNCTION_ASSIGNABLE_WELL".
-                                    string[] buildingParts = buildingPart.Name.Split("_".ToCharArray());
-                                    int index1 = 0;
-                                    foreach (string part in buildingParts) {
-                                        if (index1 > 1) {
+                                    string[] nameParts = buildingPart.Name.Split("_".ToCharArray());
+                                    int index = 0;
+                                    foreach (string part in nameParts) {
+                                        if (index > 1) {
                                             buildingName += "_" + part;
                                         }
-                                        index1++;
+                                        index++;
                                     }
                                     if (((JObject)buildingPart.Value).ContainsKey("buildingFunction"))
                                         buildingPart.Value["buildingFunction"]["activeFunction"] = "FE_BUILDING_FUNCTION_ASSIGNABLE" + buildingName;
