@@ -78,7 +78,7 @@ namespace Fiery_Essential_Config_Editor_2
             var path = ActivePath; JToken element = new JProperty("");
             if (_setting.Contains(".")) //if setting is namespaced -> setting is in path segment
             {
-                var path_parts = _setting.Split(".".ToCharArray()[0]);
+                var path_parts = _setting.Split('.');
                 _setting = path_parts.Last();
                 foreach (var pathPart in path_parts.Take(path_parts.Length - 1)) path += "." + pathPart;
             }

@@ -98,7 +98,7 @@ namespace Fiery_Essential_Config_Editor_2
                 profiles= profiles.Remove(profiles.Length -1,1);
                 profiles += "]";
                 Main["profiles"] = JsonConvert.DeserializeObject<JArray>(profiles);
-                ((JArray)Main["profiles"]).Add((string)rows[0].Cells[0].Value.ToString());
+                ((JArray)Main["profiles"]).Add(rows[0].Cells[0].Value.ToString());
 
                 // The file is copied to the new name before the old one is deleted, so the profile
                 // exists on disk at every point in between.
@@ -159,7 +159,6 @@ namespace Fiery_Essential_Config_Editor_2
                         // A fresh object is made after each Add because the added JObject is held
                         // in the array. Reusing it would overwrite every earlier entry with the
                         // last row.
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -177,7 +176,6 @@ namespace Fiery_Essential_Config_Editor_2
                         cost["Resource"] = row.Cells[0].Value.ToString();
                         cost["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Costs.Add(cost);
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -195,7 +193,6 @@ namespace Fiery_Essential_Config_Editor_2
                         taxes["Resource"] = row.Cells[0].Value.ToString();
                         taxes["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Taxes.Add(taxes);
-                        taxes = new JObject();
                         taxes = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -225,7 +222,6 @@ namespace Fiery_Essential_Config_Editor_2
                         cost["Resource"] = row.Cells[0].Value.ToString();
                         cost["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Costs.Add(cost);
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -243,7 +239,6 @@ namespace Fiery_Essential_Config_Editor_2
                         cost["Resource"] = row.Cells[0].Value.ToString();
                         cost["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Costs.Add(cost);
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -261,7 +256,6 @@ namespace Fiery_Essential_Config_Editor_2
                         cost["Resource"] = row.Cells[0].Value.ToString();
                         cost["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Costs.Add(cost);
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -362,7 +356,6 @@ namespace Fiery_Essential_Config_Editor_2
                         cost["Resource"] = row.Cells[0].Value.ToString();
                         cost["Quantity"] = Convert.ToInt32(row.Cells[1].Value);
                         Costs.Add(cost);
-                        cost = new JObject();
                         cost = JsonConvert.DeserializeObject<JObject>("{\"Resource\":\"\", \"Quantity\":0}");
                     }
                 }
@@ -387,7 +380,6 @@ namespace Fiery_Essential_Config_Editor_2
                         tradingResources.Add(tradingResource);
                         // A new template is parsed per row for the same reason as with costs: the
                         // previous object now belongs to the array.
-                        tradingResource = new JObject();
                         tradingResource = JsonConvert.DeserializeObject<JObject>("{\"ResourceMaxAmount\":{\"Resource\":\"WOOL\",\"Quantity\":10},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":5}}");
                     }
                 }
@@ -408,7 +400,6 @@ namespace Fiery_Essential_Config_Editor_2
                         tradingResource["UnitPrice"]["Resource"] = row.Cells[2].Value.ToString();
                         tradingResource["UnitPrice"]["Quantity"] = Convert.ToInt32(row.Cells[3].Value);
                         tradingResources.Add(tradingResource);
-                        tradingResource = new JObject();
                         tradingResource = JsonConvert.DeserializeObject<JObject>("{\"ResourceMaxAmount\":{\"Resource\":\"WOOL\",\"Quantity\":10},\"UnitPrice\":{\"Resource\":\"GOLD\",\"Quantity\":5}}");
                     }
                 }

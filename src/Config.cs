@@ -38,7 +38,7 @@ namespace Fiery_Essential_Config_Editor_2
             ActiveProfile = "";
             // The first segment is the root node, so the profile sits at index 1, e.g.
             // "root.vanilla.tradingVillages.north" gives profile "vanilla" and village "north".
-            ActivePathArray = ActivePath.Split("."[0]);
+            ActivePathArray = ActivePath.Split('.');
             if (ActivePathArray.Count() > 1)
             {
                 ActiveProfile = ActivePathArray[1];
@@ -62,7 +62,7 @@ namespace Fiery_Essential_Config_Editor_2
                                 ActiveBuildingPart = ActivePathArray[4];
                                 // Re-split so the array matches the rewritten path; indexes from 4
                                 // on now hold "buildingParts" and the part name.
-                                ActivePathArray = ActivePath.Split("."[0]);
+                                ActivePathArray = ActivePath.Split('.');
                             }
                         }
                     }

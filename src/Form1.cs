@@ -342,7 +342,7 @@ namespace Fiery_Essential_Config_Editor_2 {
 
                 // Tree keys are "territory N" with N starting at 1. For example, "territory 3"
                 // splits into "territory" and "3", and maps to territoryTaxes index 2.
-                string[] splitPath = Enumerable.Last(Config.ActivePathArray).Split((char[])" \t".ToCharArray());
+                string[] splitPath = Enumerable.Last(Config.ActivePathArray).Split(" \t".ToCharArray());
 
                 rowIndex = 0;
                 // The JSON array is 0-based while the node names are 1-based, hence the minus one.
@@ -1068,7 +1068,7 @@ namespace Fiery_Essential_Config_Editor_2 {
                     int profileNumber = Config.Profiles.Count + 1;
                     while (Config.Profiles.ContainsKey("profile " + profileNumber)) profileNumber++;
                     //Adds new profile to the main file
-                    ((JArray)Config.Main["profiles"]).Add((string)("profile " + profileNumber));
+                    ((JArray)Config.Main["profiles"]).Add("profile " + profileNumber);
                     //Creates an empty file
                     File.CreateText("config/profiles/profile " + profileNumber + ".json").Close();
                     //Copies the default vanilla profile into the new file
