@@ -916,6 +916,8 @@ namespace Fiery_Essential_Config_Editor_2 {
         }
 
         private void SaveExitToolStripMenuItem_Click(object sender, EventArgs e) {
+            // A tick or pick still pending in the current cell is committed first, so it is saved too.
+            dataGridView1.EndEdit();
             Config.Save();
             Close();
         }

@@ -44,9 +44,15 @@ namespace ConfigEditor.Tests
         {
             Start();
             File.Delete("config/profiles/creative.json");
+            // A pick still pending in its cell when Exit is chosen.
+            Open("main");
+            Grid.CurrentCell = Grid[1, 1];
+            Grid.BeginEdit(true);
+            ((ComboBox)Grid.EditingControl).SelectedItem = "False";
             Field<ToolStripMenuItem>("saveExitToolStripMenuItem").PerformClick();
 
             Assert.True(File.Exists("config/profiles/creative.json"));
+            Assert.False((bool)MainFile["welcomeEvent"]);
             Assert.False(Editor.Visible);
         }
     }
