@@ -1103,6 +1103,9 @@ namespace Fiery_Essential_Config_Editor_2 {
                     OpenFileDialog file = new OpenFileDialog();
 
                     if (file.ShowDialog() == DialogResult.OK) {
+                        // A failed import puts these back, so nothing of it is left behind.
+                        Dictionary<string, JObject> profilesBefore = new Dictionary<string, JObject>(Config.Profiles);
+                        JToken profilesListBefore = Config.Main["profiles"];
                         try {
                             //reads the contents of the new profile file and adds it into the profiles dictionary
                             StreamReader sr = new StreamReader(file.FileName);
@@ -1128,9 +1131,10 @@ namespace Fiery_Essential_Config_Editor_2 {
                             newProfilesList = newProfilesList + "\"" + profileName + "\"]";
                             Config.Main["profiles"] = JsonConvert.DeserializeObject<JArray>(newProfilesList);
 
-                            //Copies the imported file into the local file system and updates the program's tree state
-                            File.Copy(file.FileName, "config/profiles/" + profileName + ".json");
+                            //Updates the program's tree state and copies the imported file into the local file system,
+                            //the last step that can fail, so a failed import never leaves the file behind
                             TreePopulator();
+                            File.Copy(file.FileName, "config/profiles/" + profileName + ".json");
                             treeView1.SelectedNode = treeView1.Nodes["profiles"].Nodes[profileName];
                             Config.Save();
                         }
@@ -1150,6 +1154,10 @@ namespace Fiery_Essential_Config_Editor_2 {
                             }
                             else {
                                 errorMessage = error.Message;
+                                Config.Profiles = profilesBefore;
+                                Config.Main["profiles"] = profilesListBefore;
+                                TreePopulator();
+                                treeView1.SelectedNode = treeView1.Nodes["profiles"];
                             }
                             MessageBox.Show(errorMessage);
                         }

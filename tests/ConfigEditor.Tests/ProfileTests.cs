@@ -59,6 +59,15 @@ namespace ConfigEditor.Tests
             Seed("old");
             string file = Path.Combine(Work, "old.json");
 
+            // A JSON file that is not a profile fails the import and leaves nothing behind.
+            File.WriteAllText(Path.Combine(Work, "other.json"), "{\"name\":\"x\",\"settings\":{\"a\":1}}");
+            Reply("OK");
+            Import(Path.Combine(Work, "other.json"));
+            Assert.Equal("Object reference not set to an instance of an object", Messages.Single());
+            AssertJson("['vanilla','creative']", MainFile["profiles"]);
+            Assert.False(File.Exists("config/profiles/other.json"));
+            Assert.Equal(new[] { "creative", "vanilla" }, ProfileNodes);
+
             Import(file);
             Assert.Contains("old", ProfileNodes);
             Assert.Equal("old", (string)MainFile["profiles"].Last);
@@ -68,7 +77,7 @@ namespace ConfigEditor.Tests
 
             Reply("OK");
             Import(file);
-            Assert.StartsWith("A profile with the same name already exist.", Messages.Single());
+            Assert.StartsWith("A profile with the same name already exist.", Messages.Last());
             Assert.Single(MainFile["profiles"], p => (string)p == "old");
         }
 
